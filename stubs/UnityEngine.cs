@@ -258,7 +258,7 @@ namespace UnityEngine
 
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-        public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
+        public override string ToString() => FormattableString.Invariant($"({x + 0f:F2}, {y + 0f:F2}, {z + 0f:F2})");
     }
 
     /// <summary>A rotation, kept as the rotated right, up and forward axes rather than x, y, z, w.</summary>
