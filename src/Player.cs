@@ -81,6 +81,7 @@ public class Player : MonoBehaviour
 
     public void PlayerTakeDamage()
     {
+        health = health - 10;
     }
     /// <summary>
     /// Values other than 1, 2 or 3 leave the sprite as it is.

@@ -133,4 +133,15 @@ public class GameTests
         GameScene.Play("Alpha4");
         Assert.Equal("Perfect", PlayerCode.sr.sprite.name);
     }
+
+    [Fact]
+    public void OuchAndEnemyTriggersTakeHealth()
+    {
+        GameScene.Play("touch PlayerCharacter Ouch");
+        Assert.Equal(90, PlayerCode.health);
+        GameScene.Play("touch PlayerCharacter Enemy");
+        Assert.Equal(80, PlayerCode.health);
+        GameScene.Play("touch PlayerCharacter Object");
+        Assert.Equal(80, PlayerCode.health);
+    }
 }
