@@ -10,7 +10,7 @@ public class LevelManager : MonoBehaviour
     /// <summary>
     /// Level counts per zone; SetLevel handles 16 levels in zone 1, 15 in zone 2 and 13 in zone 3.
     /// </summary>
-    public int stageXcount = 17;
+    public int stageXcount = 16;
     public int stageYcount = 15;
     public int stageZcount = 13;
 
@@ -18,8 +18,8 @@ public class LevelManager : MonoBehaviour
     public int currentlvl;
     /// <summary>
     /// Counter of levels entered; Start adds one to its serialized value and SetLevel adds one more
-    /// per call, while NewZone resets it to 1 just before calling SetLevel, so a new zone leaves it
-    /// at 2.
+    /// per call, while NewZone resets it to 0 just before calling SetLevel, so a new zone's first
+    /// level reads 1, as zone 1's does.
     /// </summary>
     public int igLevel;
     /// <summary>
@@ -134,14 +134,14 @@ public class LevelManager : MonoBehaviour
         if (zone == 1)
         {
             zone = 2;
-            // Reset before SetLevel because SetLevel increments it, leaving 2 afterwards.
-            igLevel = 1;
+            // Reset before SetLevel because SetLevel increments it, leaving 1 afterwards.
+            igLevel = 0;
             SetLevel(zone, 1);
         }
         else if (zone == 2)
         {
             zone = 3;
-            igLevel = 1;
+            igLevel = 0;
             SetLevel(zone, 1);
         }
     }

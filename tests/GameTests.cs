@@ -68,6 +68,9 @@ public class GameTests
         GameScene.Play("NewZone");
         Assert.Equal(2, Levels.zone);
         Assert.NotNull(Find("Ylevel1Prefab(Clone)"));
+        Assert.Equal(1, Levels.igLevel);
+        GameScene.Play("SetLevel 2 2");
+        Assert.Equal(2, Levels.igLevel);
         GameScene.Play("NewZone");
         Assert.Equal(3, Levels.zone);
         Assert.NotNull(Find("Zlevel1Prefab(Clone)"));
