@@ -58,8 +58,7 @@ public class Player : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D other)
     {
-        // A single | evaluates both tag comparisons before combining them; the result matches ||.
-        if (other.tag == "Ouch" | other.tag == "Enemy")
+        if (other.tag == "Ouch" || other.tag == "Enemy")
         {
             PlayerTakeDamage();
         }

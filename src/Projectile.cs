@@ -40,7 +40,7 @@ public class Projectile : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "Enemy" | other.tag == "Object")
+        if (other.tag == "Enemy" || other.tag == "Object")
         {
             Destroy(gameObject);
         }
